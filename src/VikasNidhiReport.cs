@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+
+namespace FeeCollectionSystem
+{
+    public partial class VikasNidhiReport : Form
+    {
+        /// <summary>
+        /// Shows the development fund balance report for the class, division and balance filter
+        /// chosen on the open SelectionCriteria form.
+        /// </summary>
+        public VikasNidhiReport()
+        {
+            InitializeComponent();
+            scon = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["Constr"]);
+        }
+
+        private void VikasNidhiReport_Load(object sender, EventArgs e)
+        {
+            // Reads the criteria from SelectionCriteria's combo boxes, so that form must still be
+            // open when this form loads.
+            string s = Application.OpenForms["SelectionCriteria"].Controls["comboBox1"].Text;
+            string d = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
+            string r = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
+
+            // The filter text must be exactly "All", "Nil" or ">0"; any other value leaves the
+            // viewer empty.
+            if (r == "All")
+            {
+                scon.Open();
+
+
+                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division order by class,division,rollno", scon);
+                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                rd = new ReportDocument();
+                string a = Application.StartupPath;
+                // Cuts the startup path back to the folder holding "bin", so the report file is
+                // loaded from the project folder above the output directory.
+                a = a.Substring(0, a.LastIndexOf("bin"));
+                rd.Load(a + @"vnReport1.rpt");
+
+
+                DataSet1 dset = new DataSet1();
+                // Fills the "vnbalance" table of DataSet1, which the report is bound to, so the
+                // table name must match the report's source.
+                sdap.Fill(dset, "vnbalance");
+
+
+                rd.SetDataSource(dset);
+
+                crystalReportViewer1.ReportSource = rd;
+                // The connection is opened and closed inside each branch, so it is left closed
+                // between loads.
+                scon.Close();
+            }
+            if (r == "Nil")
+            {
+                scon.Open();
+
+
+                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
+                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                rd = new ReportDocument();
+                string a = Application.StartupPath;
+                a = a.Substring(0, a.LastIndexOf("bin"));
+                rd.Load(a + @"vnReport1.rpt");
+
+
+                DataSet1 dset = new DataSet1();
+                sdap.Fill(dset, "vnbalance");
+
+
+                rd.SetDataSource(dset);
+
+                crystalReportViewer1.ReportSource = rd;
+                scon.Close();
+            }
+            if (r == ">0")
+            {
+                scon.Open();
+
+
+                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
+                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                rd = new ReportDocument();
+                string a = Application.StartupPath;
+                a = a.Substring(0, a.LastIndexOf("bin"));
+                rd.Load(a + @"vnReport1.rpt");
+
+
+                DataSet1 dset = new DataSet1();
+                sdap.Fill(dset, "vnbalance");
+
+
+                rd.SetDataSource(dset);
+
+                crystalReportViewer1.ReportSource = rd;
+                scon.Close();
+            }
+        }
+
+        /// <summary>
+        /// Cancelling the close and hiding instead keeps the form instance alive, so it can be
+        /// shown again without being rebuilt.
+        /// </summary>
+        private void VikasNidhiReport_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            this.Hide();
+            e.Cancel = true;
+        }
+    }
+}
