@@ -39,8 +39,8 @@ namespace FeeCollectionSystem
                 rd = new ReportDocument();
                 string a = Application.StartupPath;
                 // LastIndexOf finds the last "bin" in the path, so the report file has to sit in
-                // the folder just above it.
-                a = a.Substring(0, a.LastIndexOf("bin"));
+                // the folder just above it; a path without "bin" keeps it beside the program.
+                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
                 rd.Load(a + @"CompReport1.rpt");
 
                 rd.Load(a + @"CompReport1.rpt");
@@ -68,7 +68,7 @@ namespace FeeCollectionSystem
                 sdap.SelectCommand.Parameters.AddWithValue("@division", d);
                 rd = new ReportDocument();
                 string a = Application.StartupPath;
-                a = a.Substring(0, a.LastIndexOf("bin"));
+                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
                 rd.Load(a + @"CompReport1.rpt");
 
 
@@ -91,7 +91,7 @@ namespace FeeCollectionSystem
                 sdap.SelectCommand.Parameters.AddWithValue("@division", d);
                 rd = new ReportDocument();
                 string a = Application.StartupPath;
-                a = a.Substring(0, a.LastIndexOf("bin"));
+                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
                 rd.Load(a + @"CompReport1.rpt");
 
 

@@ -39,8 +39,9 @@ namespace FeeCollectionSystem
                 rd = new ReportDocument();
                 string a = Application.StartupPath;
                 // Cuts the startup path back to the folder holding "bin", so the report file is
-                // loaded from the project folder above the output directory.
-                a = a.Substring(0, a.LastIndexOf("bin"));
+                // loaded from the project folder above the output directory; a path without "bin"
+                // loads it from the program's own folder.
+                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
                 rd.Load(a + @"vnReport1.rpt");
 
 
@@ -67,7 +68,7 @@ namespace FeeCollectionSystem
                 sdap.SelectCommand.Parameters.AddWithValue("@division", d);
                 rd = new ReportDocument();
                 string a = Application.StartupPath;
-                a = a.Substring(0, a.LastIndexOf("bin"));
+                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
                 rd.Load(a + @"vnReport1.rpt");
 
 
@@ -90,7 +91,7 @@ namespace FeeCollectionSystem
                 sdap.SelectCommand.Parameters.AddWithValue("@division", d);
                 rd = new ReportDocument();
                 string a = Application.StartupPath;
-                a = a.Substring(0, a.LastIndexOf("bin"));
+                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
                 rd.Load(a + @"vnReport1.rpt");
 
 

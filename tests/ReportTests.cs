@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using FeeCollectionSystem;
 using Xunit;
@@ -19,7 +20,7 @@ public class Database : IDisposable
 
     public Database()
     {
-        string src = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("bin"));
+        string src = Path.GetDirectoryName(Source()) + "/../src/";
         string db = Path.Combine(Path.GetTempPath(), "fees-tests.db");
         File.Delete(db);
         var sqlite = Process.Start(new ProcessStartInfo("sqlite3", db) { UseShellExecute = false, RedirectStandardInput = true });
@@ -31,9 +32,37 @@ public class Database : IDisposable
         server.StandardOutput.ReadLine();
     }
 
+    /// <summary>
+    /// This file's path as it was built, so that a copy of the tests elsewhere finds src/.
+    /// </summary>
+    private static string Source([CallerFilePath] string file = "")
+    {
+        return file;
+    }
+
     public void Dispose()
     {
         server.Kill();
+    }
+}
+
+/// <summary>
+/// Runs ReportTests again from a copy of the test output folder whose path has no "bin", as an
+/// installed program runs.
+/// </summary>
+public class InstalledTests
+{
+    [Fact]
+    public void ReportsLoadFromAFolderWithoutBin()
+    {
+        string installed = Path.Combine(Path.GetTempPath(), "fees-installed");
+        Directory.CreateDirectory(installed);
+        foreach (string file in Directory.GetFiles(Application.StartupPath))
+            File.Copy(file, Path.Combine(installed, Path.GetFileName(file)), true);
+        var tests = Process.Start(new ProcessStartInfo("mono", "\"" + installed + "/Tests.exe\" -class ReportTests") { UseShellExecute = false, RedirectStandardOutput = true });
+        string output = tests.StandardOutput.ReadToEnd();
+        tests.WaitForExit();
+        Assert.True(tests.ExitCode == 0, output);
     }
 }
 
