@@ -26,82 +26,89 @@ namespace FeeCollectionSystem
             string d = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
             string r = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
 
-            // "Nil" keeps rows with a zero balance and ">0" keeps rows with an outstanding amount;
-            // any other filter text shows no report.
-            if (r == "All")
+            try
             {
-                scon.Open();
+                // "Nil" keeps rows with a zero balance and ">0" keeps rows with an outstanding amount;
+                // any other filter text shows no report.
+                if (r == "All")
+                {
+                    scon.Open();
 
 
-                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division order by class,division,rollno", scon);
-                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
-                rd = new ReportDocument();
-                string a = Application.StartupPath;
-                // LastIndexOf finds the last "bin" in the path, so the report file has to sit in
-                // the folder just above it; a path without "bin" keeps it beside the program.
-                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                rd.Load(a + @"CompReport1.rpt");
+                    sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division order by class,division,rollno", scon);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    rd = new ReportDocument();
+                    string a = Application.StartupPath;
+                    // LastIndexOf finds the last "bin" in the path, so the report file has to sit in
+                    // the folder just above it; a path without "bin" keeps it beside the program.
+                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
+                    rd.Load(a + @"CompReport1.rpt");
 
-                rd.Load(a + @"CompReport1.rpt");
+                    rd.Load(a + @"CompReport1.rpt");
 
-                DataSet1 dset = new DataSet1();
-                // Rows go into the "compbalance" table of the typed dataset, the table name the
-                // report expects.
-                sdap.Fill(dset, "compbalance");
+                    DataSet1 dset = new DataSet1();
+                    // Rows go into the "compbalance" table of the typed dataset, the table name the
+                    // report expects.
+                    sdap.Fill(dset, "compbalance");
 
 
-                rd.SetDataSource(dset);
+                    rd.SetDataSource(dset);
 
-                crystalReportViewer1.ReportSource = rd;
-                scon.Close();
+                    crystalReportViewer1.ReportSource = rd;
+                    scon.Close();
+                }
+                if (r == "Nil")
+                {
+                    scon.Open();
+
+
+                    // Class and division are sent as parameters, and rows come back ordered by class,
+                    // division and roll number.
+                    sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    rd = new ReportDocument();
+                    string a = Application.StartupPath;
+                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
+                    rd.Load(a + @"CompReport1.rpt");
+
+
+                    DataSet1 dset = new DataSet1();
+                    sdap.Fill(dset, "compbalance");
+
+
+                    rd.SetDataSource(dset);
+
+                    crystalReportViewer1.ReportSource = rd;
+                    scon.Close();
+                }
+                if (r == ">0")
+                {
+                    scon.Open();
+
+
+                    sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    rd = new ReportDocument();
+                    string a = Application.StartupPath;
+                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
+                    rd.Load(a + @"CompReport1.rpt");
+
+
+                    DataSet1 dset = new DataSet1();
+                    sdap.Fill(dset, "compbalance");
+
+
+                    rd.SetDataSource(dset);
+
+                    crystalReportViewer1.ReportSource = rd;
+                    scon.Close();
+                }
             }
-            if (r == "Nil")
+            finally
             {
-                scon.Open();
-
-
-                // Class and division are sent as parameters, and rows come back ordered by class,
-                // division and roll number.
-                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
-                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
-                rd = new ReportDocument();
-                string a = Application.StartupPath;
-                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                rd.Load(a + @"CompReport1.rpt");
-
-
-                DataSet1 dset = new DataSet1();
-                sdap.Fill(dset, "compbalance");
-
-
-                rd.SetDataSource(dset);
-
-                crystalReportViewer1.ReportSource = rd;
-                scon.Close();
-            }
-            if (r == ">0")
-            {
-                scon.Open();
-
-
-                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
-                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
-                rd = new ReportDocument();
-                string a = Application.StartupPath;
-                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                rd.Load(a + @"CompReport1.rpt");
-
-
-                DataSet1 dset = new DataSet1();
-                sdap.Fill(dset, "compbalance");
-
-
-                rd.SetDataSource(dset);
-
-                crystalReportViewer1.ReportSource = rd;
                 scon.Close();
             }
         }

@@ -26,82 +26,89 @@ namespace FeeCollectionSystem
             string d = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
             string r = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
 
-            // The filter text must be exactly "All", "Nil" or ">0"; any other value leaves the
-            // viewer empty.
-            if (r == "All")
+            try
             {
-                scon.Open();
+                // The filter text must be exactly "All", "Nil" or ">0"; any other value leaves the
+                // viewer empty.
+                if (r == "All")
+                {
+                    scon.Open();
 
 
-                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division order by class,division,rollno", scon);
-                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
-                rd = new ReportDocument();
-                string a = Application.StartupPath;
-                // Cuts the startup path back to the folder holding "bin", so the report file is
-                // loaded from the project folder above the output directory; a path without "bin"
-                // loads it from the program's own folder.
-                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                rd.Load(a + @"vnReport1.rpt");
+                    sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division order by class,division,rollno", scon);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    rd = new ReportDocument();
+                    string a = Application.StartupPath;
+                    // Cuts the startup path back to the folder holding "bin", so the report file is
+                    // loaded from the project folder above the output directory; a path without "bin"
+                    // loads it from the program's own folder.
+                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
+                    rd.Load(a + @"vnReport1.rpt");
 
 
-                DataSet1 dset = new DataSet1();
-                // Fills the "vnbalance" table of DataSet1, which the report is bound to, so the
-                // table name must match the report's source.
-                sdap.Fill(dset, "vnbalance");
+                    DataSet1 dset = new DataSet1();
+                    // Fills the "vnbalance" table of DataSet1, which the report is bound to, so the
+                    // table name must match the report's source.
+                    sdap.Fill(dset, "vnbalance");
 
 
-                rd.SetDataSource(dset);
+                    rd.SetDataSource(dset);
 
-                crystalReportViewer1.ReportSource = rd;
-                // The connection is opened and closed inside each branch, so it is left closed
-                // between loads.
-                scon.Close();
+                    crystalReportViewer1.ReportSource = rd;
+                    // The connection is opened and closed inside each branch, so it is left closed
+                    // between loads.
+                    scon.Close();
+                }
+                if (r == "Nil")
+                {
+                    scon.Open();
+
+
+                    sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    rd = new ReportDocument();
+                    string a = Application.StartupPath;
+                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
+                    rd.Load(a + @"vnReport1.rpt");
+
+
+                    DataSet1 dset = new DataSet1();
+                    sdap.Fill(dset, "vnbalance");
+
+
+                    rd.SetDataSource(dset);
+
+                    crystalReportViewer1.ReportSource = rd;
+                    scon.Close();
+                }
+                if (r == ">0")
+                {
+                    scon.Open();
+
+
+                    sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    rd = new ReportDocument();
+                    string a = Application.StartupPath;
+                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
+                    rd.Load(a + @"vnReport1.rpt");
+
+
+                    DataSet1 dset = new DataSet1();
+                    sdap.Fill(dset, "vnbalance");
+
+
+                    rd.SetDataSource(dset);
+
+                    crystalReportViewer1.ReportSource = rd;
+                    scon.Close();
+                }
             }
-            if (r == "Nil")
+            finally
             {
-                scon.Open();
-
-
-                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
-                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
-                rd = new ReportDocument();
-                string a = Application.StartupPath;
-                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                rd.Load(a + @"vnReport1.rpt");
-
-
-                DataSet1 dset = new DataSet1();
-                sdap.Fill(dset, "vnbalance");
-
-
-                rd.SetDataSource(dset);
-
-                crystalReportViewer1.ReportSource = rd;
-                scon.Close();
-            }
-            if (r == ">0")
-            {
-                scon.Open();
-
-
-                sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
-                sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                sdap.SelectCommand.Parameters.AddWithValue("@division", d);
-                rd = new ReportDocument();
-                string a = Application.StartupPath;
-                a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                rd.Load(a + @"vnReport1.rpt");
-
-
-                DataSet1 dset = new DataSet1();
-                sdap.Fill(dset, "vnbalance");
-
-
-                rd.SetDataSource(dset);
-
-                crystalReportViewer1.ReportSource = rd;
                 scon.Close();
             }
         }
