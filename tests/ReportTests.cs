@@ -62,7 +62,8 @@ public class InstalledTests
         var tests = Process.Start(new ProcessStartInfo("mono", "\"" + installed + "/Tests.exe\" -class ReportTests") { UseShellExecute = false, RedirectStandardOutput = true });
         string output = tests.StandardOutput.ReadToEnd();
         tests.WaitForExit();
-        Assert.True(tests.ExitCode == 0, output);
+        // Mono may crash on its way out after the run, so the run's summary decides, not the exit code.
+        Assert.Matches(@"Total: [1-9]\d*, Errors: 0, Failed: 0", output);
     }
 }
 
