@@ -83,8 +83,7 @@ namespace FeeCollectionSystem
         {
             // Returning null lets the CrystalReportSource use its default key scheme, so the
             // request context never changes the key.
-            string key = null ;
-            return key;
+            return null;
         }
     }
 }
