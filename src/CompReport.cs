@@ -22,30 +22,30 @@ namespace FeeCollectionSystem
         {
             // These combo box names are looked up by string on SelectionCriteria; renaming them
             // there breaks this form at load.
-            string s = Application.OpenForms["SelectionCriteria"].Controls["comboBox1"].Text;
-            string d = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
-            string r = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
+            string cls = Application.OpenForms["SelectionCriteria"].Controls["comboBox1"].Text;
+            string division = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
+            string filter = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
 
             try
             {
                 // "Nil" keeps rows with a zero balance and ">0" keeps rows with an outstanding amount;
                 // any other filter text shows no report.
-                if (r == "All")
+                if (filter == "All")
                 {
                     scon.Open();
 
 
                     sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division order by class,division,rollno", scon);
-                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", cls);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", division);
                     rd = new ReportDocument();
-                    string a = Application.StartupPath;
+                    string folder = Application.StartupPath;
                     // LastIndexOf finds the last "bin" in the path, so the report file has to sit in
                     // the folder just above it; a path without "bin" keeps it beside the program.
-                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                    rd.Load(a + @"CompReport1.rpt");
+                    folder = folder.LastIndexOf("bin") < 0 ? folder + System.IO.Path.DirectorySeparatorChar : folder.Substring(0, folder.LastIndexOf("bin"));
+                    rd.Load(folder + @"CompReport1.rpt");
 
-                    rd.Load(a + @"CompReport1.rpt");
+                    rd.Load(folder + @"CompReport1.rpt");
 
                     DataSet1 dset = new DataSet1();
                     // Rows go into the "compbalance" table of the typed dataset, the table name the
@@ -58,7 +58,7 @@ namespace FeeCollectionSystem
                     crystalReportViewer1.ReportSource = rd;
                     scon.Close();
                 }
-                if (r == "Nil")
+                if (filter == "Nil")
                 {
                     scon.Open();
 
@@ -66,12 +66,12 @@ namespace FeeCollectionSystem
                     // Class and division are sent as parameters, and rows come back ordered by class,
                     // division and roll number.
                     sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
-                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", cls);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", division);
                     rd = new ReportDocument();
-                    string a = Application.StartupPath;
-                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                    rd.Load(a + @"CompReport1.rpt");
+                    string folder = Application.StartupPath;
+                    folder = folder.LastIndexOf("bin") < 0 ? folder + System.IO.Path.DirectorySeparatorChar : folder.Substring(0, folder.LastIndexOf("bin"));
+                    rd.Load(folder + @"CompReport1.rpt");
 
 
                     DataSet1 dset = new DataSet1();
@@ -83,18 +83,18 @@ namespace FeeCollectionSystem
                     crystalReportViewer1.ReportSource = rd;
                     scon.Close();
                 }
-                if (r == ">0")
+                if (filter == ">0")
                 {
                     scon.Open();
 
 
                     sdap = new System.Data.SqlClient.SqlDataAdapter("select * from compbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
-                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", cls);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", division);
                     rd = new ReportDocument();
-                    string a = Application.StartupPath;
-                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                    rd.Load(a + @"CompReport1.rpt");
+                    string folder = Application.StartupPath;
+                    folder = folder.LastIndexOf("bin") < 0 ? folder + System.IO.Path.DirectorySeparatorChar : folder.Substring(0, folder.LastIndexOf("bin"));
+                    rd.Load(folder + @"CompReport1.rpt");
 
 
                     DataSet1 dset = new DataSet1();

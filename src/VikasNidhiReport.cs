@@ -22,29 +22,29 @@ namespace FeeCollectionSystem
         {
             // Reads the criteria from SelectionCriteria's combo boxes, so that form must still be
             // open when this form loads.
-            string s = Application.OpenForms["SelectionCriteria"].Controls["comboBox1"].Text;
-            string d = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
-            string r = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
+            string cls = Application.OpenForms["SelectionCriteria"].Controls["comboBox1"].Text;
+            string division = Application.OpenForms["SelectionCriteria"].Controls["comboBox2"].Text;
+            string filter = Application.OpenForms["SelectionCriteria"].Controls["comboBox4"].Text;
 
             try
             {
                 // The filter text must be exactly "All", "Nil" or ">0"; any other value leaves the
                 // viewer empty.
-                if (r == "All")
+                if (filter == "All")
                 {
                     scon.Open();
 
 
                     sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division order by class,division,rollno", scon);
-                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", cls);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", division);
                     rd = new ReportDocument();
-                    string a = Application.StartupPath;
+                    string folder = Application.StartupPath;
                     // Cuts the startup path back to the folder holding "bin", so the report file is
                     // loaded from the project folder above the output directory; a path without "bin"
                     // loads it from the program's own folder.
-                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                    rd.Load(a + @"vnReport1.rpt");
+                    folder = folder.LastIndexOf("bin") < 0 ? folder + System.IO.Path.DirectorySeparatorChar : folder.Substring(0, folder.LastIndexOf("bin"));
+                    rd.Load(folder + @"vnReport1.rpt");
 
 
                     DataSet1 dset = new DataSet1();
@@ -60,18 +60,18 @@ namespace FeeCollectionSystem
                     // between loads.
                     scon.Close();
                 }
-                if (r == "Nil")
+                if (filter == "Nil")
                 {
                     scon.Open();
 
 
                     sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance=0 order by class,division,rollno", scon);
-                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", cls);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", division);
                     rd = new ReportDocument();
-                    string a = Application.StartupPath;
-                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                    rd.Load(a + @"vnReport1.rpt");
+                    string folder = Application.StartupPath;
+                    folder = folder.LastIndexOf("bin") < 0 ? folder + System.IO.Path.DirectorySeparatorChar : folder.Substring(0, folder.LastIndexOf("bin"));
+                    rd.Load(folder + @"vnReport1.rpt");
 
 
                     DataSet1 dset = new DataSet1();
@@ -83,18 +83,18 @@ namespace FeeCollectionSystem
                     crystalReportViewer1.ReportSource = rd;
                     scon.Close();
                 }
-                if (r == ">0")
+                if (filter == ">0")
                 {
                     scon.Open();
 
 
                     sdap = new System.Data.SqlClient.SqlDataAdapter("select * from vnbalance where class=@class and division=@division and balance>0 order by class,division,rollno", scon);
-                    sdap.SelectCommand.Parameters.AddWithValue("@class", s);
-                    sdap.SelectCommand.Parameters.AddWithValue("@division", d);
+                    sdap.SelectCommand.Parameters.AddWithValue("@class", cls);
+                    sdap.SelectCommand.Parameters.AddWithValue("@division", division);
                     rd = new ReportDocument();
-                    string a = Application.StartupPath;
-                    a = a.LastIndexOf("bin") < 0 ? a + System.IO.Path.DirectorySeparatorChar : a.Substring(0, a.LastIndexOf("bin"));
-                    rd.Load(a + @"vnReport1.rpt");
+                    string folder = Application.StartupPath;
+                    folder = folder.LastIndexOf("bin") < 0 ? folder + System.IO.Path.DirectorySeparatorChar : folder.Substring(0, folder.LastIndexOf("bin"));
+                    rd.Load(folder + @"vnReport1.rpt");
 
 
                     DataSet1 dset = new DataSet1();
